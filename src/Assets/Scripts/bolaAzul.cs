@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class bolaAzul : MonoBehaviour
+{
+    [SerializeField]
+    private States currentState;
+    public Jugador jugador;
+    enum States { AVAILABLE, AGARRADO };
+    public SpriteRenderer renderer;
+
+    void Update()
+    {
+        if(renderer.enabled == true)
+        {
+            currentState = States.AVAILABLE;
+        }
+        
+    }
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+             jugador.Azul();           
+             currentState = States.AGARRADO;
+        }   
+    }
+    public void Restart()
+    {
+        currentState= States.AVAILABLE;
+    }
+}
