@@ -90,6 +90,11 @@ public class Trabajos
         Assert.Equal(Color.red, jugador.renderer.color);
         Assert.True(Uno<Margarita>().spriterenderer.enabled && !Uno<Margarita>().agarrado);
         Assert.Equal("puerta_idle", Estado<Puerta>());
+        Niveles.Jugar("w", 30);
+        Niveles.Jugar("d", 160);
+        Niveles.Jugar("s", 30);
+        Niveles.Jugar("", 60);
+        Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
     }
 
     [Fact]
@@ -131,6 +136,9 @@ public class Trabajos
         Assert.Equal("activado", Uno<Flecah>().renderer.sprite.name);
         Assert.False(Uno<Margarita>().agarrado);
         Assert.Equal("puerta_transition", Estado<Puerta>());
+        Niveles.Jugar("d", 10);
+        Assert.True(Uno<Margarita>().agarrado);
+        Assert.Equal("puerta_transition", Estado<Puerta>());
     }
 
     [Fact]
@@ -141,7 +149,10 @@ public class Trabajos
         Assert.Equal("enemy_idle", enemigo.animator.state);
         Niveles.Jugar("d", 35);
         Assert.Equal("enemy_walk", enemigo.animator.state);
-        Niveles.Jugar("", 70);
+        Niveles.Jugar("", 30);
+        Assert.Contains(enemigo.gameObject, Engine.objects);
+        Assert.True(enemigo.transform.position.x < 9.5f);
+        Niveles.Jugar("", 40);
         Assert.DoesNotContain(enemigo.gameObject, Engine.objects);
         Niveles.Cargar(7);
         var jugador = Uno<Jugador>();

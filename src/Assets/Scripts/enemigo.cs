@@ -74,7 +74,7 @@ public class Enemigo : MonoBehaviour
             }
             
         }
-        if(other.gameObject.CompareTag("Rojo"))
+        if(other.gameObject.CompareTag("Amarillo"))
         {
             if(amarillo == false)
             {

@@ -77,7 +77,7 @@ public class Jugador : MonoBehaviour
     public void Muerte()
     {
         Respawn();
-        puerta.Start();
+        puerta.Restart();
         margarita.Restart();
         iDied = true;
     }

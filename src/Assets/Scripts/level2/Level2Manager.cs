@@ -8,7 +8,7 @@ public class Level2Manager : MonoBehaviour
     {
         if(margarita.agarrado == true)
         {
-            puerta.animator.Play("puerta_transicion");
+            puerta.animator.Play("puerta_transition");
         }
     }
 }
