@@ -154,6 +154,12 @@ public class Trabajos
         Assert.True(enemigo.transform.position.x < 9.5f);
         Niveles.Jugar("", 40);
         Assert.DoesNotContain(enemigo.gameObject, Engine.objects);
+        Niveles.Jugar("s", 20);
+        Niveles.Jugar("d", 35);
+        Niveles.Jugar("w", 20);
+        var vuelto = Assert.Single(Todos<Enemigo>());
+        Assert.Equal(11, vuelto.transform.position.x);
+        Assert.Equal(Color.red, vuelto.renderer.color);
         Niveles.Cargar(7);
         var jugador = Uno<Jugador>();
         Niveles.Jugar("w", 30);

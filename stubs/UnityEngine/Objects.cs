@@ -23,11 +23,17 @@ namespace UnityEngine
                 copy.components.Add(clone);
                 copies[component] = clone;
             }
+            // Like Unity, only serialized fields are copied: the game's other private fields start anew.
             foreach (var clone in copy.components)
             {
+                var fresh = Activator.CreateInstance(clone.GetType());
                 foreach (var field in clone.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
                 {
-                    if (field.GetValue(clone) is { } value && copies.TryGetValue(value, out var own))
+                    if (field.IsPrivate && field.DeclaringType.Assembly != typeof(Object).Assembly && !field.IsDefined(typeof(SerializeField), false))
+                    {
+                        field.SetValue(clone, field.GetValue(fresh));
+                    }
+                    else if (field.GetValue(clone) is { } value && copies.TryGetValue(value, out var own))
                     {
                         field.SetValue(clone, own);
                     }

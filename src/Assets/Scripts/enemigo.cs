@@ -60,6 +60,7 @@ public class Enemigo : MonoBehaviour
             {
                 Destroy(this.gameObject);
                 muerto = true;
+                jugador.enemigosMuertos.Add(this);
                 currentState = States.MUERTO;
             }
             
@@ -70,6 +71,7 @@ public class Enemigo : MonoBehaviour
             {
                 Destroy(this.gameObject);
                 muerto = true;
+                jugador.enemigosMuertos.Add(this);
                 currentState = States.MUERTO;
             }
             
@@ -80,6 +82,7 @@ public class Enemigo : MonoBehaviour
             {
                 Destroy(this.gameObject);
                 muerto = true;
+                jugador.enemigosMuertos.Add(this);
                 currentState = States.MUERTO;
             }
             
@@ -94,7 +97,7 @@ public class Enemigo : MonoBehaviour
             }         
         }  
     }
-    void Respawn()
+    public void Respawn()
     {
         GameObject nuevoEnemigo = Instantiate(Enemy);
         nuevoEnemigo.transform.position = spawnPoint.transform.position;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class Jugador : MonoBehaviour
@@ -28,6 +29,7 @@ public class Jugador : MonoBehaviour
 
     public bool iDied;
     public bool blanco;
+    public List<Enemigo> enemigosMuertos = new List<Enemigo>();
 
     void Start()
     {   
@@ -80,6 +82,11 @@ public class Jugador : MonoBehaviour
         puerta.Restart();
         margarita.Restart();
         iDied = true;
+        foreach (Enemigo enemigo in enemigosMuertos)
+        {
+            enemigo.Respawn();
+        }
+        enemigosMuertos.Clear();
     }
 
     
