@@ -69,7 +69,7 @@ public static class Niveles
         jugador.spawnPoint = spawnPoint;
         jugador.velocidadMovimiento = 5;
         Crear<Margarita>(margaritaX, 0);
-        Crear<Flecah>(0, pistasY - 2);
+        Crear<Flecha>(0, pistasY - 2);
         Crear<SwapW>(2, pistasY);
         Crear<SwapA>(3.5f, pistasY);
         Crear<SwapS>(5, pistasY);

@@ -132,8 +132,8 @@ public class Trabajos
         Assert.Equal("activado", Uno<SwapA>().renderer.sprite.name);
         Assert.Equal("activado", Uno<SwapS>().renderer.sprite.name);
         Assert.Equal("activado", Uno<SwapD>().renderer.sprite.name);
-        Assert.True(Uno<Flecah>().on);
-        Assert.Equal("activado", Uno<Flecah>().renderer.sprite.name);
+        Assert.True(Uno<Flecha>().on);
+        Assert.Equal("activado", Uno<Flecha>().renderer.sprite.name);
         Assert.False(Uno<Margarita>().agarrado);
         Assert.Equal("puerta_transition", Estado<Puerta>());
         Niveles.Jugar("d", 10);

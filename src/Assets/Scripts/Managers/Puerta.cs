@@ -7,7 +7,7 @@ public class Puerta : MonoBehaviour
     enum States { IDLE, ENCENDIDO};
 
     public Animator animator;
-    public Flecah flecha;
+    public Flecha flecha;
     bool on;
     public Margarita margarita;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Flecah : MonoBehaviour
+public class Flecha : MonoBehaviour
 {
     public SpriteRenderer renderer;
 
