@@ -48,7 +48,6 @@ public class Enemigo : MonoBehaviour
 
     void Move()
     {
-        Vector2 direction = objetivo.transform.position - transform.position;
         transform.position = Vector2.MoveTowards(transform.position, objetivo.transform.position, velocidadMovimiento * Time.deltaTime);
     }
 
